@@ -34,6 +34,8 @@ public class ChineseConfigTests
         Assert.Equal("资源加载中(2/4)...50%", string.Format(ChineseConfig.LoadingStr[0][0], 2, "50%"));
         Assert.Equal("當前購買[00ff88]60[-]體力，將消耗[aa0000]50[-]魔石，(您是[ffff00]VIP3[-]，今日購買剩餘2次)。",
             string.Format(ChineseConfig.AlertTwoBtn[1][1], 60, 50, 3, 2));
+        Assert.Equal("当前尚有[4EFD9E]3[-]封邮件未读取或有未领取道具，是否对邮件进行删除", string.Format(ChineseConfig.MailLbl[0][3], 3));
+        Assert.StartsWith("ยังมีเมล[4EFD9E]3[-]ฉบับ", string.Format(ChineseConfig.MailLbl[2][3], 3));
     }
 
     [Fact]
@@ -97,8 +99,7 @@ public class ChineseConfigTests
             {
                 continue;
             }
-            int extra = name == "ActivityTips" ? 1 : 0;
-            Assert.True(table[1].Length == table[0].Length + extra, name);
+            Assert.True(table[1].Length == table[0].Length, name);
             Assert.True(table[2].Length == table[0].Length, name);
         }
     }
